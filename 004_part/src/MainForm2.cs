@@ -8,7 +8,7 @@ public partial class MainForm2 : Form {
 
     private byte[] inputBuffer;
 
-    private Decoder decoder;
+    private testbug.myclass decoder;
 
     private SeriesSet firstSet = new SeriesSet();
 
@@ -29,13 +29,13 @@ public partial class MainForm2 : Form {
     public MainForm2() {
         InitializeComponent();
         inputBuffer = new byte[256];
-        decoder = new Decoder();
+        decoder = new testbug.myclass();
     }
 
     private void OnDecodeClick(object sender, EventArgs e) {
         byte result;
-        using (Decoder localDecoder = new Decoder()) {
-            result = localDecoder.Decode(1, inputBuffer, out decodedData, 3000);
+        using (testbug.myclass localDecoder = new testbug.myclass()) {
+            result = localDecoder.mypubmethod(1, inputBuffer, out decodedData, 3000);
         }
         // Any nonzero result counts as failure.
         if (result != 0) {
@@ -69,12 +69,12 @@ public partial class MainForm2 : Form {
         options.Share = FileShare.Read;
         StreamWriter writer = new StreamWriter(path, System.Text.Encoding.UTF8, options);
 
-        line.Append(firstSet.Summary.Name);
+        line.Append(firstSet.Summary.Label);
         for (int i = 0; i < firstSet.SeriesCount; i++) {
-            line.Append(string.Concat(EncryptDecrypt.DeString(17862u), firstSet.Series[i].Name));
+            line.Append(string.Concat(EncryptDecrypt.DeString(17862u), firstSet.Series[i].Label));
         }
         for (int i = 0; i < secondSet.SeriesCount; i++) {
-            line.Append(string.Concat(EncryptDecrypt.DeString(17872u), secondSet.Series[i].Name));
+            line.Append(string.Concat(EncryptDecrypt.DeString(17872u), secondSet.Series[i].Label));
         }
         writer.WriteLine(line.ToString());
         line.Clear();
