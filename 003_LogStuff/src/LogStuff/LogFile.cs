@@ -15,11 +15,18 @@ namespace LogStuff
         public int numRecords;
         public LogColumn[] logDatas;
         public int numValues;
-        /// <summary>
-        /// The body is empty, so a call leaves every field as it was.
-        /// </summary>
         public void fillrandom(int rowcount, int colcount)
         {
+            LogFileTest test = new LogFileTest();
+            test.fillrandom(rowcount, colcount);
+            numValues = test.numValues;
+            numRecords = test.numRecords;
+            if (logTime == null)
+                logTime = new LogColumn();
+            logTime.data = test.logTime.data;
+            logDatas = new LogColumn[numValues - 1];
+            for (int j = 0; j < numValues - 1; j++)
+                logDatas[j] = new LogColumn { data = test.logDatas[j].data };
         }
     }
 }
