@@ -90,5 +90,6 @@ public class PopulateTests
         Assert.Equal(2, sampler.Length);
         Assert.Equal(2, sampler.Chunks.Length);
         Assert.All(sampler.Chunks, c => Assert.Equal(4, c.Values.Length));
+        Assert.All(sampler.Chunks, c => Assert.All(c.Values, v => Assert.InRange(v, 0, 1.44e9)));
     }
 }

@@ -54,6 +54,6 @@ public class NoiseSampler {
     double NextDouble() { 
         byte[] vals = new byte[4];
         rng.GetBytes(vals);
-        return BitConverter.ToSingle(vals, 0) / 3f;
+        return BitConverter.ToUInt32(vals, 0) / 3f;
     }
 }

@@ -324,12 +324,14 @@ public partial class StackMachine
 
 		public override unsafe object GetValue()
 		{
-			if (targetType.IsValueType)
+			if (targetType.IsValueType && (!targetType.IsPrimitive || Type.GetTypeCode(targetType) == TypeCode.Object))
 			{
 				return Marshal.PtrToStructure(address, targetType);
 			}
 			switch (Type.GetTypeCode(targetType))
 			{
+			case TypeCode.Boolean:
+				return *(bool*)(void*)address;
 			case TypeCode.Char:
 				return (char)(*(ushort*)(void*)address);
 			case TypeCode.SByte:
