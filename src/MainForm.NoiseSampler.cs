@@ -70,21 +70,21 @@ public partial class MainForm : Form
         options.Share = FileShare.Read;
         TimeSpan timer1;
         StreamWriter output = new StreamWriter(filepath, ((EncodingFactory)DelegateTable.Handlers[7]).Invoke(), options);
-        // The header starts with the first chunk's label, matching the timestamp column that
+        // The header starts with the Header column's label, matching the timestamp column that
         // begins every data row.
-        line1.Append(variablesList1.FirstChunk.Label);
-        for (int n1 = 0; n1 < variablesList1.Length; n1++)
-            StringBuilderFactory2.CreateBuilder(line1, Workspace.FormatCode(20358u) + variablesList1.Chunks[n1].Label);
-        for (int n2 = 0; n2 < variablesList2.Length; n2++)
-            StringBuilderFactory2.CreateBuilder(line1, Workspace.FormatCode(20368u) + variablesList2.Chunks[n2].Label);
+        line1.Append(variablesList1.Header.Label);
+        for (int n1 = 0; n1 < variablesList1.RowCount; n1++)
+            StringBuilderFactory2.CreateBuilder(line1, Workspace.FormatCode(20358u) + variablesList1.Rows[n1].Label);
+        for (int n2 = 0; n2 < variablesList2.RowCount; n2++)
+            StringBuilderFactory2.CreateBuilder(line1, Workspace.FormatCode(20368u) + variablesList2.Rows[n2].Label);
         output.WriteLine(line1.ToString());
         // Each pass writes one row. Once a set is spent, its index stays on its last row, so its
         // last values repeat. With 3 and 5 rows, output rows 4 and 5 reuse row 3 of the first set.
         while (!asx1 || !asx2)
         {
             StringBuilderProvider.GetBuilder(line1);
-            x1 = variablesList1.FirstChunk.Values[i1];
-            x2 = variablesList2.FirstChunk.Values[i2];
+            x1 = variablesList1.Header.Values[i1];
+            x2 = variablesList2.Header.Values[i2];
             if (asx2)
             {
                 if (asx1)
@@ -95,15 +95,15 @@ public partial class MainForm : Form
                 // current row.
                 timer1 = ((DoubleToTimeSpanFunc)DelegateTable.Handlers[66]).Invoke(x1);
                 line1.Append(timer1.ToString(Workspace.FormatCode(20378u)));
-                for (int n1 = 0; n1 < variablesList1.Length; n1++)
+                for (int n1 = 0; n1 < variablesList1.RowCount; n1++)
                 {
                     StringBuilderFactory2.CreateBuilder(line1, realvariablename);
-                    line1.Append(variablesList1.Chunks[n1].Values[i1]);
+                    line1.Append(variablesList1.Rows[n1].Values[i1]);
                 }
-                for (int n2 = 0; n2 < variablesList2.Length; n2++)
+                for (int n2 = 0; n2 < variablesList2.RowCount; n2++)
                 {
                     StringBuilderFactory2.CreateBuilder(line1, realvariablename);
-                    line1.Append(variablesList2.Chunks[n2].Values[i2]);
+                    line1.Append(variablesList2.Rows[n2].Values[i2]);
                 }
                 ny1 = i1 + 1;
             }
@@ -117,15 +117,15 @@ public partial class MainForm : Form
                 // current row.
                 timer1 = ((DoubleToTimeSpanFunc)DelegateTable.Handlers[66]).Invoke(x2);
                 line1.Append(timer1.ToString(Workspace.FormatCode(20378u)));
-                for (int n1 = 0; n1 < variablesList1.Length; n1++)
+                for (int n1 = 0; n1 < variablesList1.RowCount; n1++)
                 {
                     StringBuilderFactory2.CreateBuilder(line1, realvariablename);
-                    line1.Append(variablesList1.Chunks[n1].Values[i1]);
+                    line1.Append(variablesList1.Rows[n1].Values[i1]);
                 }
-                for (int n2 = 0; n2 < variablesList2.Length; n2++)
+                for (int n2 = 0; n2 < variablesList2.RowCount; n2++)
                 {
                     StringBuilderFactory2.CreateBuilder(line1, realvariablename);
-                    line1.Append(variablesList2.Chunks[n2].Values[i2]);
+                    line1.Append(variablesList2.Rows[n2].Values[i2]);
                 }
                 ny2 = i2 + 1;
             }
@@ -135,21 +135,21 @@ public partial class MainForm : Form
                 // comes from the first set only.
                 timer1 = DoubleTimeSpanCreator.aov(x1);
                 line1.Append(timer1.ToString(Workspace.FormatCode(20378u)));
-                for (int n1 = 0; n1 < variablesList1.Length; n1++)
+                for (int n1 = 0; n1 < variablesList1.RowCount; n1++)
                 {
                     StringBuilderFactory2.CreateBuilder(line1, realvariablename);
-                    line1.Append(variablesList1.Chunks[n1].Values[i1]);
+                    line1.Append(variablesList1.Rows[n1].Values[i1]);
                 }
-                for (int n2 = 0; n2 < variablesList2.Length; n2++)
+                for (int n2 = 0; n2 < variablesList2.RowCount; n2++)
                 {
                     StringBuilderFactory2.CreateBuilder(line1, realvariablename);
-                    line1.Append(variablesList2.Chunks[n2].Values[i2]);
+                    line1.Append(variablesList2.Rows[n2].Values[i2]);
                 }
                 ny1 = i1 + 1;
                 ny2 = i2 + 1;
             }
-            // ny1 is at least 1 here, so an Offset below 1 never marks the first set as spent.
-            if (ny1 == variablesList1.Offset)
+            // ny1 is at least 1 here, so a SampleCount below 1 never marks the first set as spent.
+            if (ny1 == variablesList1.SampleCount)
             {
                 asx1 = true;
             }
@@ -157,7 +157,7 @@ public partial class MainForm : Form
             {
                 i1 = ny1;
             }
-            if (ny2 == variablesList2.Offset)
+            if (ny2 == variablesList2.SampleCount)
             {
                 asx2 = true;
             }

@@ -2,51 +2,50 @@ using System;
 using System.Security.Cryptography;
 
 public class NoiseSampler {
-    public DataRow FirstChunk;
+    public DataRow Header;
 
-    public int Offset;
+    public int SampleCount;
 
-    public DataRow[] Chunks;
+    public DataRow[] Rows;
 
-    public int Length;
+    public int RowCount;
 
     RandomNumberGenerator rng;
 
     public NoiseSampler() { 
-        FirstChunk = new DataRow();
-        Chunks = new DataRow[0];
+        Header = new DataRow();
+        Rows = new DataRow[0];
         rng = RandomNumberGenerator.Create();
         Reset();
     }
 
     void Reset() { 
-        FirstChunk.Values = new double[0];
-        Chunks = new DataRow[0];
-        Offset = 0;
-        Length = 0;
+        Header.Values = new double[0];
+        Rows = new DataRow[0];
+        SampleCount = 0;
+        RowCount = 0;
     }
 
     public void Populate(int sampleCount, int rowCount) { 
         Reset();
-        // Offset keeps the per-row sample count and Length the row count; zero for either leaves
-        // empty arrays.
-        Offset = sampleCount;
-        Length = rowCount;
-        FirstChunk = new DataRow();
-        FirstChunk.Label = Workspace.FormatCode(20458u);
-        FirstChunk.Values = new double[sampleCount];
+        // Zero for either count leaves empty arrays.
+        SampleCount = sampleCount;
+        RowCount = rowCount;
+        Header = new DataRow();
+        Header.Label = Workspace.FormatCode(20458u);
+        Header.Values = new double[sampleCount];
         for (int i = 0; i < sampleCount; i++) {
             // Header values rise by 100 per column, so column 3 holds 300.
-            FirstChunk.Values[i] = i * 100;
+            Header.Values[i] = i * 100;
         }
-        Chunks = new DataRow[rowCount];
+        Rows = new DataRow[rowCount];
         for (int row = 0; row < rowCount; row++) {
-            Chunks[row] = new DataRow();
+            Rows[row] = new DataRow();
             // The row index is appended to the label, so row 2 ends in "2".
-            Chunks[row].Label = Workspace.FormatCode(20468u) + row.ToString();
-            Chunks[row].Values = new double[sampleCount];
+            Rows[row].Label = Workspace.FormatCode(20468u) + row.ToString();
+            Rows[row].Values = new double[sampleCount];
             for (int j = 0; j < sampleCount; j++) {
-                Chunks[row].Values[j] = NextDouble();
+                Rows[row].Values[j] = NextDouble();
             }
         }
     }

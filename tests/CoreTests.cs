@@ -85,11 +85,11 @@ public class PopulateTests
         NoiseSampler sampler = new NoiseSampler();
         sampler.Populate(10, 3);
         sampler.Populate(4, 2);
-        Assert.Equal(new double[] { 0, 100, 200, 300 }, sampler.FirstChunk.Values);
-        Assert.Equal(4, sampler.Offset);
-        Assert.Equal(2, sampler.Length);
-        Assert.Equal(2, sampler.Chunks.Length);
-        Assert.All(sampler.Chunks, c => Assert.Equal(4, c.Values.Length));
-        Assert.All(sampler.Chunks, c => Assert.All(c.Values, v => Assert.InRange(v, 0, 1.44e9)));
+        Assert.Equal(new double[] { 0, 100, 200, 300 }, sampler.Header.Values);
+        Assert.Equal(4, sampler.SampleCount);
+        Assert.Equal(2, sampler.RowCount);
+        Assert.Equal(2, sampler.Rows.Length);
+        Assert.All(sampler.Rows, c => Assert.Equal(4, c.Values.Length));
+        Assert.All(sampler.Rows, c => Assert.All(c.Values, v => Assert.InRange(v, 0, 1.44e9)));
     }
 }
