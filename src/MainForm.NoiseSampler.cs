@@ -46,11 +46,11 @@ public partial class MainForm : Form
         variablesList2.Populate(5000, 5);
         savelog(Workspace.FormatCode(20298u));
         ObjectReleaser2.ReleaseObject(timer);
-        TimeSpan MyTimer = TimeSpanReader.GetElapsed(timer);
+        TimeSpan elapsedTime = TimeSpanReader.GetElapsed(timer);
 
         // Dividing by 1000 turns a count in thousandths into whole units, e.g. 2500 shows as 2.5.
         MessageBox.Show(string.Concat(
-            ((StringObjectFunc)DelegateTable.Handlers[20]).Invoke(Workspace.FormatCode(20316u), ((RefTimeSpanDoubleFunc)DelegateTable.Handlers[53]).Invoke(ref MyTimer) / 1000d),
+            ((StringObjectFunc)DelegateTable.Handlers[20]).Invoke(Workspace.FormatCode(20316u), ((RefTimeSpanDoubleFunc)DelegateTable.Handlers[53]).Invoke(ref elapsedTime) / 1000d),
             ((StringFactory)DelegateTable.Handlers[35]).Invoke()));
     }
     byte savelog(string filepath)
@@ -59,8 +59,8 @@ public partial class MainForm : Form
         int i1 = 0, i2 = 0;
         int ny1 = 0, ny2 = 0;
         double x1, x2;
-        bool asx1 = false, asx2 = false;
-        string realvariablename = Workspace.FormatCode(20354u);
+        bool firstDone = false, secondDone = false;
+        string separator = Workspace.FormatCode(20354u);
         StringBuilder line1 = new StringBuilder(0);
         // Create replaces any existing file, and Share.Read lets other processes read the file
         // while it is written but not write to it.
@@ -68,7 +68,7 @@ public partial class MainForm : Form
         options.Mode = FileMode.Create;
         options.Access = FileAccess.Write;
         options.Share = FileShare.Read;
-        TimeSpan timer1;
+        TimeSpan time;
         StreamWriter output = new StreamWriter(filepath, ((EncodingFactory)DelegateTable.Handlers[7]).Invoke(), options);
         // The header starts with the Header column's label, matching the timestamp column that
         // begins every data row.
@@ -80,51 +80,51 @@ public partial class MainForm : Form
         output.WriteLine(line1.ToString());
         // Each pass writes one row. Once a set is spent, its index stays on its last row, so its
         // last values repeat. With 3 and 5 rows, output rows 4 and 5 reuse row 3 of the first set.
-        while (!asx1 || !asx2)
+        while (!firstDone || !secondDone)
         {
             StringBuilderProvider.GetBuilder(line1);
             x1 = variablesList1.Header.Values[i1];
             x2 = variablesList2.Header.Values[i2];
-            if (asx2)
+            if (secondDone)
             {
-                if (asx1)
+                if (firstDone)
                 {
                     break;
                 }
                 // Only the second set is spent here, so the timestamp comes from the first set's
                 // current row.
-                timer1 = ((DoubleToTimeSpanFunc)DelegateTable.Handlers[66]).Invoke(x1);
-                line1.Append(timer1.ToString(Workspace.FormatCode(20378u)));
+                time = ((DoubleToTimeSpanFunc)DelegateTable.Handlers[66]).Invoke(x1);
+                line1.Append(time.ToString(Workspace.FormatCode(20378u)));
                 for (int n1 = 0; n1 < variablesList1.RowCount; n1++)
                 {
-                    StringBuilderFactory2.CreateBuilder(line1, realvariablename);
+                    StringBuilderFactory2.CreateBuilder(line1, separator);
                     line1.Append(variablesList1.Rows[n1].Values[i1]);
                 }
                 for (int n2 = 0; n2 < variablesList2.RowCount; n2++)
                 {
-                    StringBuilderFactory2.CreateBuilder(line1, realvariablename);
+                    StringBuilderFactory2.CreateBuilder(line1, separator);
                     line1.Append(variablesList2.Rows[n2].Values[i2]);
                 }
                 ny1 = i1 + 1;
             }
-            else if (asx1)
+            else if (firstDone)
             {
-                if (asx2)
+                if (secondDone)
                 {
                     break;
                 }
                 // Only the first set is spent here, so the timestamp comes from the second set's
                 // current row.
-                timer1 = ((DoubleToTimeSpanFunc)DelegateTable.Handlers[66]).Invoke(x2);
-                line1.Append(timer1.ToString(Workspace.FormatCode(20378u)));
+                time = ((DoubleToTimeSpanFunc)DelegateTable.Handlers[66]).Invoke(x2);
+                line1.Append(time.ToString(Workspace.FormatCode(20378u)));
                 for (int n1 = 0; n1 < variablesList1.RowCount; n1++)
                 {
-                    StringBuilderFactory2.CreateBuilder(line1, realvariablename);
+                    StringBuilderFactory2.CreateBuilder(line1, separator);
                     line1.Append(variablesList1.Rows[n1].Values[i1]);
                 }
                 for (int n2 = 0; n2 < variablesList2.RowCount; n2++)
                 {
-                    StringBuilderFactory2.CreateBuilder(line1, realvariablename);
+                    StringBuilderFactory2.CreateBuilder(line1, separator);
                     line1.Append(variablesList2.Rows[n2].Values[i2]);
                 }
                 ny2 = i2 + 1;
@@ -133,16 +133,16 @@ public partial class MainForm : Form
             {
                 // While neither set is spent, both indices advance together and the timestamp
                 // comes from the first set only.
-                timer1 = DoubleTimeSpanCreator.aov(x1);
-                line1.Append(timer1.ToString(Workspace.FormatCode(20378u)));
+                time = DoubleTimeSpanCreator.aov(x1);
+                line1.Append(time.ToString(Workspace.FormatCode(20378u)));
                 for (int n1 = 0; n1 < variablesList1.RowCount; n1++)
                 {
-                    StringBuilderFactory2.CreateBuilder(line1, realvariablename);
+                    StringBuilderFactory2.CreateBuilder(line1, separator);
                     line1.Append(variablesList1.Rows[n1].Values[i1]);
                 }
                 for (int n2 = 0; n2 < variablesList2.RowCount; n2++)
                 {
-                    StringBuilderFactory2.CreateBuilder(line1, realvariablename);
+                    StringBuilderFactory2.CreateBuilder(line1, separator);
                     line1.Append(variablesList2.Rows[n2].Values[i2]);
                 }
                 ny1 = i1 + 1;
@@ -151,7 +151,7 @@ public partial class MainForm : Form
             // ny1 is at least 1 here, so a SampleCount below 1 never marks the first set as spent.
             if (ny1 == variablesList1.SampleCount)
             {
-                asx1 = true;
+                firstDone = true;
             }
             else
             {
@@ -159,7 +159,7 @@ public partial class MainForm : Form
             }
             if (ny2 == variablesList2.SampleCount)
             {
-                asx2 = true;
+                secondDone = true;
             }
             else
             {

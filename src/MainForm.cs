@@ -33,7 +33,7 @@ public partial class MainForm : System.Windows.Forms.Form
         savelog("c:/A5990D1Ftest/test6.txt");
         stopwatch.Stop();
         TimeSpan elapsedTime = stopwatch.Elapsed;
-        _ = MessageBox.Show(String.Format(MG.ConstStr(17820, 323452478), elapsedTime.TotalMilliseconds / 1000d) + SS.exestr());
+        MessageBox.Show(String.Format(MG.ConstStr(17820, 323452478), elapsedTime.TotalMilliseconds / 1000d) + SS.exestr());
     }
 
     /// <summary>
@@ -47,7 +47,7 @@ public partial class MainForm : System.Windows.Forms.Form
         int j, l, r;
         int startj = 0, startk = 0, newj = 0, newk = 0;
         double t1, t2;
-        bool x1 = false, y1 = false;
+        bool firstDone = false, secondDone = false;
         const string COMMA = ",";
 
         FileStreamOptions sfp = new FileStreamOptions();
@@ -68,16 +68,16 @@ public partial class MainForm : System.Windows.Forms.Form
 
         // The row count equals the larger SampleCount. With 10000 and 5000, rows 0 to 4999 advance
         // both sets and rows 5000 to 9999 advance only the first.
-        while (!x1 || !y1)
+        while (!firstDone || !secondDone)
         {
             sb.Clear();
             t1 = series_curve1.Summary.Values[startj];
             t2 = series_curve2.Summary.Values[startk];
             // The second set has run out, so its last row is repeated beside each remaining row of
             // the first.
-            if (y1)
+            if (secondDone)
             {
-                if (x1)
+                if (firstDone)
                     break;
                 var ts2 = TimeSpan.FromMilliseconds(t1);
                 sb.Append(ts2.ToString(MG.ConstStr(17882, 323452478)));
@@ -95,9 +95,9 @@ public partial class MainForm : System.Windows.Forms.Form
 
                 newj = startj + 1;
             }
-            else if (x1)
+            else if (firstDone)
             {
-                if (y1)
+                if (secondDone)
                     break;
                 // The first set has run out, so time comes from the second set and the first set's
                 // last row is repeated.
@@ -142,11 +142,11 @@ public partial class MainForm : System.Windows.Forms.Form
             // A finished set's index stays on its last valid row, and that row supplies the
             // repeated values above.
             if (newj == series_curve1.SampleCount)
-                x1 = true;
+                firstDone = true;
             else
                 startj = newj;
             if (newk == series_curve2.SampleCount)
-                y1 = true;
+                secondDone = true;
             else
                 startk = newk;
             file.WriteLine(sb.ToString());
