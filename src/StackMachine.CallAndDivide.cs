@@ -9,7 +9,7 @@ public partial class StackMachine
         target.SetValue(value);
     }
 
-    private void EmitPairedInt64()
+    private void DivideInt64WithRemainder()
     {
         // The right operand was pushed last, so it is popped first; swapping these two pops
         // reverses the division.

@@ -50,7 +50,7 @@ public partial class StackMachine
         public override StackMachine.StackValue Clone()
         {
             // The new proxy wraps whatever Resolve returns, not this.proxy itself.
-            return (StackMachine.StackValue)new StackMachine.HolderValueProxy(this.proxy.Resolve());
+            return new StackMachine.HolderValueProxy(this.proxy.Resolve());
         }
 
         public HolderValueProxy(StackMachine.IBoxedValue proxy)
@@ -162,7 +162,7 @@ public partial class StackMachine
 
         public override StackMachine.StackValue Negate()
         {
-            return (StackMachine.StackValue)new StackMachine.IntValue(kindCode);
+            return new StackMachine.IntValue(kindCode);
         }
 
         public override short AsInt16()
@@ -177,7 +177,7 @@ public partial class StackMachine
 
         public override StackMachine.StackValue Clone()
         {
-            return (StackMachine.StackValue)new StackMachine.ChainedValueProxy(this.inner, kindCode);
+            return new StackMachine.ChainedValueProxy(this.inner, kindCode);
         }
 
         public override byte AsByte()

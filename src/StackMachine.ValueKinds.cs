@@ -97,7 +97,7 @@ public partial class StackMachine
 		}
 	}
 
-	private sealed class BinaryOperation : StackValue
+	private sealed class ArrayElementValue : StackValue
 	{
 		internal unsafe delegate void SetterDelegate(void* p0, Array p1, int index);
 		private int elementIndex;
@@ -177,7 +177,7 @@ public partial class StackMachine
 			return new UIntPtr(pointer.ToPointer());
 		}
 
-		public BinaryOperation(object array, int index)
+		public ArrayElementValue(object array, int index)
 		{
 			targetArray = (Array)array;
 			elementIndex = index;

@@ -5,6 +5,6 @@ public partial class StackMachine {
     uint left = this.valueStack.Take().AsUInt32();
     uint rightValue = right.AsUInt32();
     // The unsigned sum wraps past 2^32 before becoming an int.
-    this.valueStack.SetValue((StackMachine.StackValue) new StackMachine.IntValue((int) (left + rightValue)));
+    this.valueStack.SetValue(new StackMachine.IntValue((int) (left + rightValue)));
   }
 }
